@@ -291,9 +291,8 @@ namespace FlashComander
 					ListViewItem lItem = new ListViewItem("DIR");
 					ListViewItem.ListViewSubItem subitem2 = new ListViewItem.ListViewSubItem(lItem, "Name");
 					subitem2.Name = "Name";
-					// For directories, only the part after the last backslash is shown. Files use
-					// Path.GetFileName instead.
-					subitem2.Text = dirs[i].Substring(dirs[i].LastIndexOf('\\') + 1);
+					// Path.GetFileName gives the folder's own name, as for the files below.
+					subitem2.Text = Path.GetFileName(dirs[i]);
 					lItem.SubItems.Add(subitem2);
 					lItem.BackColor = System.Drawing.Color.Khaki;
 
@@ -1399,7 +1398,7 @@ namespace FlashComander
 						if (mode == -1 || pForm.Stop) {
 							return -1;
 						}
-						currentName = directories[i].Substring(directories[i].LastIndexOf("\\") + 1);
+						currentName = Path.GetFileName(directories[i]);
 						mode = localToFlashDirCpy(localPath + "\\" + currentName, newFlashPath, mode);
 					}
 					
