@@ -487,10 +487,10 @@ namespace FlashComander
 		void LocalUp()
 		{		
 			string newPathWithDotDot = lPath;
-			// This keeps everything up to and including the last backslash. For example,
-			// "C:\Dir\Sub" gives "C:\Dir\", which is trimmed to "C:\Dir". "C:\Dir" gives "C:\",
-			// which is kept whole because it is a root.
-			string newPath = newPathWithDotDot.Substring(0, newPathWithDotDot.LastIndexOf('\\') + 1);
+			// This keeps everything up to and including the last separator, a backslash or, as
+			// Mono gives it, a slash. For example, "C:\Dir\Sub" gives "C:\Dir\", which is trimmed to
+			// "C:\Dir". "C:\Dir" gives "C:\", and "/tmp" gives "/", kept whole because it is a root.
+			string newPath = newPathWithDotDot.Substring(0, newPathWithDotDot.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			
 			if (newPath.Length > 3) {
 				newPath = newPath.Substring(0, newPath.Length - 1);
@@ -675,7 +675,7 @@ namespace FlashComander
 			if (localFilesList.Items[localFileIndex].SubItems[0].Text.Trim().Equals("DIR")) {
 				// For a directory, the destination is the current card folder, and the directory
 				// name is appended inside localToFlashDirCpy.
-				mode = localToFlashDirCpy(currentFileLocalPath, fPath, mode);
+				return localToFlashDirCpy(currentFileLocalPath, fPath, mode);
 			}
 			
 			else {
@@ -980,7 +980,7 @@ namespace FlashComander
 		//removes a local file (recursive in a case of directory)
 		void removeLocalFile(String fileName)
 		{
-		string currentFilePath = System.IO.Path.Combine(lPath, fileName);
+		string currentFilePath = GetLocalFilePath(fileName);
 		
 		SetRmvFormLabels(currentFilePath);
 		Application.DoEvents();

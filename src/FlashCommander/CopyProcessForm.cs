@@ -38,6 +38,17 @@ namespace FlashCommander
 			stopButton.Enabled = false;
 		}
 		
+		//the copy and removal threads show and hide this window: that is done on its own thread
+		protected override void SetVisibleCore(bool value)
+		{
+			if (InvokeRequired) {
+				Invoke(new Action(() => SetVisibleCore(value)));
+			}
+			else {
+				base.SetVisibleCore(value);
+			}
+		}
+		
 		void stopButton_Click(object sender, EventArgs e)
 		{
 			Stop = true;
