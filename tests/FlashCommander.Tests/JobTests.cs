@@ -34,6 +34,8 @@ namespace FlashCommander.Tests
 				Assert.True(w.Get<Label>("demoVersionLabel").Visible);
 				Assert.True(w.Get<Label>("usbNotFoundLabel").Visible);
 				Assert.Empty(w.Flash.Items);
+				Assert.NotNull(w.Get<PictureBox>("pictureBox1").Image);
+				Assert.NotNull(w.Get<LinkLabel>("linkLabel1").Image);
 			}
 		}
 		
@@ -392,6 +394,11 @@ namespace FlashCommander.Tests
 				Assert.False(w.Card.Loaded);
 				Assert.Empty(w.Flash.Items);
 				Assert.False(w.Get<Label>("freeSpaceLabelValue").Visible);
+				
+				//the removal of a drive does the same
+				w.LoadCard();
+				w.Call("USBEventArrived_Deletion", null, null);
+				Assert.False(w.Card.Loaded);
 			}
 		}
 		
