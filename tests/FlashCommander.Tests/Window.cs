@@ -187,6 +187,12 @@ namespace FlashCommander.Tests
 	{
 		public const string Device = @"\\.\E:";
 		
+		static Cards()
+		{
+			AppDomain.CurrentDomain.DomainUnload += (sender, e) => File.Delete(Device);
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => File.Delete(Device);
+		}
+		
 		//a formatted blank card: block 0's header, then zeros
 		public static void Format(int blocks)
 		{
