@@ -111,11 +111,6 @@ namespace FlashCommander.Tests
 			return (T)typeof(FCommander).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(Form);
 		}
 		
-		public void Set(string field, object value)
-		{
-			typeof(FCommander).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, value);
-		}
-		
 		public ListView Local { get { return Get<ListView>("localFilesList"); } }
 		
 		public ListView Flash { get { return Get<ListView>("flashFilesList"); } }
