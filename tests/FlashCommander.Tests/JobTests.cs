@@ -409,8 +409,7 @@ namespace FlashCommander.Tests
 			using (Window w = new Window()) {
 				w.LoadCard();
 				w.Call("eject");
-				w.Get<ComboBox>("flashListBox").Items.Add(@"E:\");
-				w.Get<ComboBox>("flashListBox").SelectedIndex = 0;
+				w.ListCard();
 				w.Call("refreshButton_Click", null, EventArgs.Empty);
 				w.Loaded();
 				Assert.Equal("31 kB", w.Get<Label>("freeSpaceLabelValue").Text);

@@ -156,12 +156,18 @@ namespace FlashCommander.Tests
 			Wait(() => !Get<Thread>("sThread").IsAlive);
 		}
 		
-		//the host's part: the card's drive listed, then loaded as load() loads it
-		public void LoadCard()
+		//the host's part: the card's drive listed, as GetUSBDrives lists a removable MIFS drive
+		public void ListCard()
 		{
 			ComboBox drives = Get<ComboBox>("flashListBox");
 			drives.Items.Add(@"E:\");
 			drives.SelectedIndex = 0;
+		}
+		
+		//the card listed, then loaded as load() loads it
+		public void LoadCard()
+		{
+			ListCard();
 			Call("load");
 			Loaded();
 		}
