@@ -110,8 +110,8 @@ namespace FlashComander
 		{	
 			refreshUSB();
 			// If no card drive was found, refreshUSB leaves the list empty and SelectedItem is
-			// null here.
-			if(rFlash.IsMifs(@"\\.\" + this.flashListBox.SelectedItem.ToString().TrimEnd(new char[] { '\\' }))){
+			// null, so there is nothing to load.
+			if(this.flashListBox.SelectedItem != null && rFlash.IsMifs(@"\\.\" + this.flashListBox.SelectedItem.ToString().TrimEnd(new char[] { '\\' }))){
 					this.refreshUSB();
 					this.load();
 			}	

@@ -399,6 +399,9 @@ namespace FlashCommander.Tests
 				w.LoadCard();
 				w.Call("USBEventArrived_Deletion", null, null);
 				Assert.False(w.Card.Loaded);
+				//and the arrival of a drive that holds no card leaves it unloaded
+				w.Call("USBEventArrived_Creation", null, null);
+				Assert.False(w.Card.Loaded);
 			}
 		}
 		
