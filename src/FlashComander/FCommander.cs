@@ -1366,7 +1366,7 @@ namespace FlashComander
 					string [] directories = System.IO.Directory.GetDirectories(localPath);
 					string currentName;
 					bool exists = rFlash.Exists(newFlashPath);
-					if(exists && mode == 0) {
+					if(exists && currentFileMode == 0) {
 						string dirName = localPath.Substring(localPath.LastIndexOf("\\") + 1);
 						CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirName, "Merge", "do for all elements of the current");
 						cdf.Visible = false;
@@ -1374,21 +1374,25 @@ namespace FlashComander
 						
 						if (cdf.DialogResult == DialogResult.OK) {
 							originalMode = 1;
-							if (cdf.ForAll) mode = 1;
+							if (cdf.ForAll) mode = recursiveOpMode + 1;
 							//Skip or break
 						}
 						else if (cdf.DialogResult == DialogResult.Ignore) {
-							if (cdf.ForAll) mode = 2;
+							if (cdf.ForAll) mode = recursiveOpMode + 2;
 							return mode;
 						}
 						else if (cdf.DialogResult == DialogResult.Cancel) {
 							return -1;
 						}
 					}
+					// A folder that exists is passed by when folders are skipped for all.
+					else if (exists && currentFileMode == 2) {
+						return mode;
+					}
 					
 					// A new folder is created unless the user chose to merge into one that already
 					// exists.
-					if (mode !=1 && originalMode !=1 || !exists) {
+					if (currentFileMode != 1 && originalMode != 1 || !exists) {
 						rFlash.CreateDir(newFlashPath);
 					}
 					

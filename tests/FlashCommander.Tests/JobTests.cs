@@ -274,7 +274,7 @@ namespace FlashCommander.Tests
 		public void CopyToTheCardAsksBeforeOverwritingAndIsSaved()
 		{
 			Cards.Format(256);
-			using (Scratch s = new Scratch("a.txt", "tree/b.txt", "tree/sub/c.txt"))
+			using (Scratch s = new Scratch("a.txt", "tree/b.txt", "tree/sub/c.txt", "tree/sub2/d.txt"))
 			using (Window w = new Window()) {
 				w.LoadCard();
 				w.Call("DisplayFolder", s.Path);
@@ -293,9 +293,35 @@ namespace FlashCommander.Tests
 				w.Saved();
 				Assert.Equal(new[] { "FCommander", "FCommander" }, w.Dialogs.Skip(1));
 				ReadFlash3 card = Cards.Read();
-				Assert.Equal(3, card.LsPath("").Count + card.LsPath("tree").Count - 1);
+				Assert.Equal(4, card.LsPath("").Count + card.LsPath("tree").Count - 1);
 				Assert.True(card.ReadFile("tree/sub/c.txt", s["back.txt"]));
 				Assert.Equal("changed", File.ReadAllText(s["back.txt"]));
+				
+				//the folder digit of the mode is its own: skip for all passes by the other folder,
+				//and a file choice for all still lets the next folder ask
+				string[] added = { "tree/sub/new.txt", "tree/sub2/new.txt" };
+				foreach (string f in added) {
+					File.WriteAllText(s[f], "new");
+				}
+				w.Select(w.Local, "tree");
+				w.Answer("Merge");
+				w.Answer("Skip", Window.ForAll);
+				w.Answer("Skip");
+				w.Call("FocusLocal");
+				w.Call("ResetCopyForm");
+				w.Call("WriteAll");
+				w.Saved();
+				Assert.Empty(added.Where(Cards.Read().Exists));
+				w.Answer("Merge");
+				w.Answer("Merge");
+				w.Answer("Overwrite", Window.ForAll);
+				w.Answer("Skip", Window.ForAll);
+				w.Call("FocusLocal");
+				w.Call("ResetCopyForm");
+				w.Call("WriteAll");
+				w.Saved();
+				Assert.Single(added.Where(Cards.Read().Exists));
+				Assert.Equal(9, w.Dialogs.Skip(1).Count(d => d == "FCommander"));
 			}
 		}
 		
