@@ -616,10 +616,11 @@ namespace FlashComander
 			}
 			
 			// The card is saved by SaveThreadStart only after the list is redrawn. The progress
-			// form is relabelled while it is hidden.
+			// form is relabelled while it is hidden, and its stop ends with this copy.
 			pForm.Text = "Saving...";
 			pForm.DisableButton();
 			pForm.Hide();
+			pForm.Stop = false;
 			panelLock = false;
 			DisplayFlash(fPath);
 			SaveThreadStart();
@@ -1080,6 +1081,10 @@ namespace FlashComander
 						return -1;
 					}
 				}
+				// A file skipped for all is left as it is.
+				if (mode == 20) {
+					return mode;
+				}
 				if (mode == 30 || originalMode == 30) {
 					File.Delete(localPath);
 				}
@@ -1162,9 +1167,14 @@ namespace FlashComander
 								return -1;
 							}
 							// Subfolders are given the current folder choice and the file choice
-							// accumulated so far. Their returned mode then becomes the value that
-							// is checked.
+							// accumulated so far. The mode they return holds for the entries after
+							// them, and -1 ends the copy.
 							mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, currentFileMode + recursiveOpMode);
+							if (mode == -1 || pForm.Stop) {
+								return -1;
+							}
+							currentFileMode = mode%10;
+							recursiveOpMode = mode - currentFileMode;
 						}
 						else {
 							recursiveOpMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, recursiveOpMode);
@@ -1196,6 +1206,11 @@ namespace FlashComander
 									return -1;
 						}
 						mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, currentFileMode + recursiveOpMode);
+						if (mode == -1 || pForm.Stop) {
+							return -1;
+						}
+						currentFileMode = mode%10;
+						recursiveOpMode = mode - currentFileMode;
 					}
 					else {
 						recursiveOpMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, recursiveOpMode);
@@ -1582,6 +1597,8 @@ namespace FlashComander
 				}
 			}
 			pForm.Hide();
+			// The stop ends with this copy, so that a later removal does not take it for its own.
+			pForm.Stop = false;
 			panelLock = false;
 			DisplayFolder(lPath);
 		}

@@ -329,7 +329,7 @@ namespace FlashCommander.Tests
 		public void CopyToTheCardRefusesLongNamesAndFilesTooBigAndStops()
 		{
 			Cards.Format(16);
-			using (Scratch s = new Scratch(LongName, "big.txt", "a.txt"))
+			using (Scratch s = new Scratch(LongName, "big.txt", "a.txt", "dir/g.txt"))
 			using (Window w = new Window()) {
 				File.WriteAllBytes(s["big.txt"], new byte[16 * 498]);
 				w.LoadCard();
@@ -349,6 +349,13 @@ namespace FlashCommander.Tests
 				w.Saved();
 				Assert.Equal(new[] { ".." }, Window.Names(w.Flash));
 				Assert.Empty(Cards.Read().LsPath(""));
+				
+				//the stop was the copy's: removing a folder afterwards asks and removes it
+				w.Call("FocusLocal");
+				w.Select(w.Local, "dir");
+				w.Answer("Yes");
+				w.Call("removeLocalFiles");
+				Assert.False(Directory.Exists(s["dir"]));
 			}
 		}
 		
@@ -376,12 +383,33 @@ namespace FlashCommander.Tests
 					Assert.Equal(File.ReadAllBytes(s[f]), File.ReadAllBytes(back[f]));
 				}
 				
-				//a choice for all made in a subfolder is not carried back to its parent's files
+				//a choice for all made in a subfolder holds for its parent's files after it, and
+				//skipped files are left as they are
+				string[] files = { "a.txt", "tree/b.txt", "tree/sub/c.txt" };
+				foreach (string f in files) {
+					File.WriteAllText(back[f], "kept");
+				}
 				w.Answer("Merge", Window.ForAll);
-				w.Answer("Overwrite", Window.ForAll);
-				w.Answer("Overwrite", Window.ForAll);
+				w.Answer("Skip", Window.ForAll);
 				w.Call("ReadAll");
-				Assert.Equal(new[] { "FCommander", "FCommander", "FCommander" }, w.Dialogs.Skip(1));
+				Assert.All(files, f => Assert.Equal("kept", File.ReadAllText(back[f])));
+				//Cancel in a subfolder ends the whole copy
+				w.Answer("Merge");
+				w.Answer("Cancel");
+				w.Call("ReadAll");
+				Assert.Equal(4, w.Dialogs.Skip(1).Count(d => d == "FCommander"));
+				
+				//a stopped copy removes the file it copied, and the stop is not a later removal's
+				File.Delete(back["a.txt"]);
+				w.Select(w.Flash, "a.txt");
+				w.Get<CopyProcessForm>("pForm").Stop = true;
+				w.Call("ReadAll");
+				Assert.False(File.Exists(back["a.txt"]));
+				w.Call("FocusLocal");
+				w.Select(w.Local, "tree");
+				w.Answer("Yes");
+				w.Call("removeLocalFiles");
+				Assert.False(Directory.Exists(back["tree"]));
 			}
 		}
 		
