@@ -588,7 +588,7 @@ namespace FlashComander
 		//writes all files to the currently selected with checkboxes
 		private void WriteAll()
 		{
-			int mode = 0;
+			int mode = CopyMode.DEFAULT;
 			
 			rFlash.ResetCopyBuf();
 			
@@ -604,7 +604,7 @@ namespace FlashComander
 				// When the user stopped the copy, the file that was being written is deleted from
 				// the card so that no partial copy remains. An abort from a dialog just ends the
 				// loop.
-				if (mode == -1 || pForm.Stop) {
+				if (mode == CopyMode.CANCEL || pForm.Stop) {
 					if (!pForm.Stop) {
 						break;
 					}
@@ -1060,7 +1060,7 @@ namespace FlashComander
 			Application.DoEvents();
 			
 			if (File.Exists(localPath)) {
-				if (mode == 0) {
+				if (mode == CopyMode.DEFAULT) {
 					string fileName = flashPath.Substring(flashPath.LastIndexOf("/") + 1);
 					CopyDialogForm cdf = new CopyDialogForm("In this location already exists a file: " + fileName, "Overwrite", "do for all elements of the current");
 					cdf.Visible = false;
@@ -1069,23 +1069,23 @@ namespace FlashComander
 					if (cdf.DialogResult == DialogResult.OK) {
 						// The existing local file is deleted before the card read writes the new
 						// copy.
-						originalMode = 30;
-						if (cdf.ForAll) mode = 30;
+						originalMode = CopyMode.OVERWRITE;
+						if (cdf.ForAll) mode = CopyMode.OVERWRITE;
 						//Skip or break
 					}
 					else if (cdf.DialogResult == DialogResult.Ignore) {
-						if (cdf.ForAll) mode = 20;
+						if (cdf.ForAll) mode = CopyMode.SKIP_FILE;
 						return mode;
 					}
 					else if (cdf.DialogResult == DialogResult.Cancel) {
-						return -1;
+						return CopyMode.CANCEL;
 					}
 				}
 				// A file skipped for all is left as it is.
-				if (mode == 20) {
+				if (mode == CopyMode.SKIP_FILE) {
 					return mode;
 				}
-				if (mode == 30 || originalMode == 30) {
+				if (mode == CopyMode.OVERWRITE || originalMode == CopyMode.OVERWRITE) {
 					File.Delete(localPath);
 				}
 				status = rFlash.ReadFile(flashPath, localPath);
@@ -1105,14 +1105,14 @@ namespace FlashComander
 		//copy a directory from flash to local HDD
 		private int flashToLocalDirCpy(string flashPath, string localPath, int mode) {
 			
-			if (mode == -1 || pForm.Stop) {
-				return -1;
+			if (mode == CopyMode.CANCEL || pForm.Stop) {
+				return CopyMode.CANCEL;
 			}
 			
 			int currentFileMode = mode%10;
 			int recursiveOpMode = mode - currentFileMode;
 			
-			int resetOpModeIfOk = 0;
+			int resetOpModeIfOk = CopyMode.DEFAULT;
 			
 			int separatorPos = flashPath.LastIndexOf('/');
 			
@@ -1124,33 +1124,33 @@ namespace FlashComander
 			list = rFlash.LsPath(flashPath);
 			
 			if (Directory.Exists(localPath)) {
-				if (currentFileMode == 0) {
+				if (currentFileMode == CopyMode.DEFAULT) {
 					string dirName = flashPath.Substring(flashPath.LastIndexOf("/") + 1);
 					CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirName, "Merge", "do for all elements of the current");
 					cdf.Visible = false;
 					cdf.ShowDialog();
 					
 					if (cdf.DialogResult == DialogResult.OK) {
-						resetOpModeIfOk = 1;
+						resetOpModeIfOk = CopyMode.MERGE;
 						if (cdf.ForAll) {
-							currentFileMode = 1;
+							currentFileMode = CopyMode.MERGE;
 						}
 					}
 					if (cdf.DialogResult == DialogResult.Ignore) {
-						resetOpModeIfOk = 2;
+						resetOpModeIfOk = CopyMode.SKIP_DIR;
 						if (cdf.ForAll) {
-							currentFileMode = 2;
+							currentFileMode = CopyMode.SKIP_DIR;
 						}
 						// A skipped folder returns before any of its contents are listed or
 						// copied.
 						return currentFileMode + recursiveOpMode;
 					}
 					else if (cdf.DialogResult == DialogResult.Cancel) {
-						return -1;
+						return CopyMode.CANCEL;
 					}
 				}
 					
-				if (currentFileMode == 1 || resetOpModeIfOk == 1) 
+				if (currentFileMode == CopyMode.MERGE || resetOpModeIfOk == CopyMode.MERGE) 
 				{
 					for (int i = 0; i < list.Count; i++)
 					{
@@ -1163,23 +1163,23 @@ namespace FlashComander
 						}
 						
 						if (fileString.StartsWith("d")) {
-							if (mode == -1 || pForm.Stop) {
-								return -1;
+							if (mode == CopyMode.CANCEL || pForm.Stop) {
+								return CopyMode.CANCEL;
 							}
 							// Subfolders are given the current folder choice and the file choice
 							// accumulated so far. The mode they return holds for the entries after
 							// them, and -1 ends the copy.
 							mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, currentFileMode + recursiveOpMode);
-							if (mode == -1 || pForm.Stop) {
-								return -1;
+							if (mode == CopyMode.CANCEL || pForm.Stop) {
+								return CopyMode.CANCEL;
 							}
 							currentFileMode = mode%10;
 							recursiveOpMode = mode - currentFileMode;
 						}
 						else {
 							recursiveOpMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, recursiveOpMode);
-							if (recursiveOpMode == -1 || pForm.Stop) {
-								return -1;
+							if (recursiveOpMode == CopyMode.CANCEL || pForm.Stop) {
+								return CopyMode.CANCEL;
 							}
 						}
 					}
@@ -1202,20 +1202,20 @@ namespace FlashComander
 						continue;
 					}
 					if (fileString.StartsWith("d")) {
-						if (mode == -1 || pForm.Stop) {
-									return -1;
+						if (mode == CopyMode.CANCEL || pForm.Stop) {
+									return CopyMode.CANCEL;
 						}
 						mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, currentFileMode + recursiveOpMode);
-						if (mode == -1 || pForm.Stop) {
-							return -1;
+						if (mode == CopyMode.CANCEL || pForm.Stop) {
+							return CopyMode.CANCEL;
 						}
 						currentFileMode = mode%10;
 						recursiveOpMode = mode - currentFileMode;
 					}
 					else {
 						recursiveOpMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, recursiveOpMode);
-						if (recursiveOpMode == -1 || pForm.Stop) {
-							return -1;
+						if (recursiveOpMode == CopyMode.CANCEL || pForm.Stop) {
+							return CopyMode.CANCEL;
 						}
 					}
 				}
@@ -1253,7 +1253,7 @@ namespace FlashComander
 		//Copy a file from local HDD to flash
 		private int localToFlashFileCpy(string localPath, string flashPath, int mode) {
 			
-			int originalMode = 0;
+			int originalMode = CopyMode.DEFAULT;
 			
 			// This is recorded before any write so that WriteAll can delete this file from the
 			// card if the user stops midway.
@@ -1267,27 +1267,27 @@ namespace FlashComander
 					
 					if (rFlash.Exists(flashPath)){
 						
-						if (mode == 0) {
+						if (mode == CopyMode.DEFAULT) {
 							CopyDialogForm cdf = new CopyDialogForm("In this location already exists a file: " + name, "Overwrite", "do for all elements of the current");
 							cdf.Visible = false;
 							cdf.ShowDialog();
 							
 							if (cdf.DialogResult == DialogResult.OK) {
-								originalMode = 30;
-								if (cdf.ForAll) mode = 30;
+								originalMode = CopyMode.OVERWRITE;
+								if (cdf.ForAll) mode = CopyMode.OVERWRITE;
 								//Skip or break
 							}
 							else if (cdf.DialogResult == DialogResult.Ignore) {
-								if (cdf.ForAll) mode = 20;
+								if (cdf.ForAll) mode = CopyMode.SKIP_FILE;
 								return mode;
 							}
 							else if (cdf.DialogResult == DialogResult.Cancel) {
-								return -1;
+								return CopyMode.CANCEL;
 							}
 						}
 							
 						// Overwrite on the card is done as delete followed by create.
-						if (mode == 30 || originalMode == 30) {
+						if (mode == CopyMode.OVERWRITE || originalMode == CopyMode.OVERWRITE) {
 							rFlash.DeleteFile(flashPath);
 							rFlash.CreateFile(localPath, flashPath);
 						}
@@ -1307,10 +1307,10 @@ namespace FlashComander
 					mode = localToFlashFileCpy(localPath, flashPath, mode);
 				}
 				else if (dr == DialogResult.Ignore) {
-					mode = 20;
+					mode = CopyMode.SKIP_FILE;
 				}
 				else if (dr == DialogResult.Abort) {
-					mode = -1;
+					mode = CopyMode.CANCEL;
 				}
 			} 
 			catch (FileNameTooLongException) {
@@ -1346,7 +1346,7 @@ namespace FlashComander
 				System.Console.WriteLine(e.InnerException);
 				System.Console.WriteLine(e.StackTrace);
 				System.Console.WriteLine(e.Source);
-				return -1;
+				return CopyMode.CANCEL;
 			}
 			
 			return mode;
@@ -1361,7 +1361,7 @@ namespace FlashComander
 			
 			pForm.Show();
 			
-			if (mode == -1) {
+			if (mode == CopyMode.CANCEL) {
 				return mode;
 			}
 			
@@ -1381,41 +1381,41 @@ namespace FlashComander
 					string [] directories = System.IO.Directory.GetDirectories(localPath);
 					string currentName;
 					bool exists = rFlash.Exists(newFlashPath);
-					if(exists && currentFileMode == 0) {
+					if(exists && currentFileMode == CopyMode.DEFAULT) {
 						string dirName = localPath.Substring(localPath.LastIndexOf("\\") + 1);
 						CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirName, "Merge", "do for all elements of the current");
 						cdf.Visible = false;
 						cdf.ShowDialog();
 						
 						if (cdf.DialogResult == DialogResult.OK) {
-							originalMode = 1;
-							if (cdf.ForAll) mode = recursiveOpMode + 1;
+							originalMode = CopyMode.MERGE;
+							if (cdf.ForAll) mode = recursiveOpMode + CopyMode.MERGE;
 							//Skip or break
 						}
 						else if (cdf.DialogResult == DialogResult.Ignore) {
-							if (cdf.ForAll) mode = recursiveOpMode + 2;
+							if (cdf.ForAll) mode = recursiveOpMode + CopyMode.SKIP_DIR;
 							return mode;
 						}
 						else if (cdf.DialogResult == DialogResult.Cancel) {
-							return -1;
+							return CopyMode.CANCEL;
 						}
 					}
 					// A folder that exists is passed by when folders are skipped for all.
-					else if (exists && currentFileMode == 2) {
+					else if (exists && currentFileMode == CopyMode.SKIP_DIR) {
 						return mode;
 					}
 					
 					// A new folder is created unless the user chose to merge into one that already
 					// exists.
-					if (currentFileMode != 1 && originalMode != 1 || !exists) {
+					if (currentFileMode != CopyMode.MERGE && originalMode != CopyMode.MERGE || !exists) {
 						rFlash.CreateDir(newFlashPath);
 					}
 					
 					// Subfolders are copied before the files of this folder. The mode they return
 					// then carries into the file loop.
 					for(int i = 0; i < directories.Length; i++) {
-						if (mode == -1 || pForm.Stop) {
-							return -1;
+						if (mode == CopyMode.CANCEL || pForm.Stop) {
+							return CopyMode.CANCEL;
 						}
 						currentName = Path.GetFileName(directories[i]);
 						mode = localToFlashDirCpy(localPath + "\\" + currentName, newFlashPath, mode);
@@ -1424,7 +1424,7 @@ namespace FlashComander
 					currentFileMode = mode%10;
 					recursiveOpMode = mode - currentFileMode;
 					
-					if (mode == -1) {
+					if (mode == CopyMode.CANCEL) {
 						return mode;
 					}
 					
@@ -1432,8 +1432,8 @@ namespace FlashComander
 						currentName = Path.GetFileName(files[i]);
 						recursiveOpMode = localToFlashFileCpy(localPath + "\\" + currentName, newFlashPath + "/" + currentName, recursiveOpMode);
 						
-						if (recursiveOpMode == -1 || pForm.Stop) {
-							return -1;
+						if (recursiveOpMode == CopyMode.CANCEL || pForm.Stop) {
+							return CopyMode.CANCEL;
 						}
 					}
 			}
@@ -1447,7 +1447,7 @@ namespace FlashComander
 				pForm.Hide();
 				MessageBox.Show("You do not have permissions to that folder.", "Failed to copy" , 
 				                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				return -1;
+				return CopyMode.CANCEL;
 			}
 			catch (Exception e) {
 				
@@ -1578,14 +1578,14 @@ namespace FlashComander
 		
 		//reads all selected
 		private void ReadAll() {
-			int mode = 0;
+			int mode = CopyMode.DEFAULT;
 			string currentFileName;
 			
 			// After a user stop, the local copy of the item that was in progress is removed. The
 			// plain-name check keeps that delete inside the current local folder.
 			foreach(int i in this.flashFilesList.SelectedIndices) {
 				mode = read(i, mode);
-				if(mode == -1 || pForm.Stop) {
+				if(mode == CopyMode.CANCEL || pForm.Stop) {
 					if (!pForm.Stop) {
 						break;
 					}
