@@ -194,11 +194,10 @@ namespace FlashComander
 				flashFilesList.Visible = false;
 				RefreshFlashList();
 	
-				ArrayList list = new ArrayList();
 				// Each entry is a space-separated string. A leading "d" marks a directory, token 1
 				// is the size, and the last token is the modification time in seconds. Utils
 				// builds the name from the tokens, which allows names containing spaces.
-				list = rFlash.LsPath(flashPath);
+				ArrayList list = rFlash.LsPath(flashPath);
 	
 				for (int i = 0; i < list.Count; i++)
 				{
@@ -441,8 +440,7 @@ namespace FlashComander
 				// This drops the last component. For example, "a/b/c" becomes "a/b", and a single
 				// level such as "a" becomes the root "".
 				if(fPath.Contains("/")) {				
-					string newPath = fPath;
-					string previousPath = newPath.Substring(0, newPath.LastIndexOf("/"));
+					string previousPath = fPath.Substring(0, fPath.LastIndexOf("/"));
 					
 					DisplayFlash(previousPath);
 				}
@@ -486,11 +484,10 @@ namespace FlashComander
 		//go a level back (local filesList)
 		void LocalUp()
 		{		
-			string newPathWithDotDot = lPath;
 			// This keeps everything up to and including the last separator, a backslash or, as
 			// Mono gives it, a slash. For example, "C:\Dir\Sub" gives "C:\Dir\", which is trimmed to
 			// "C:\Dir". "C:\Dir" gives "C:\", and "/tmp" gives "/", kept whole because it is a root.
-			string newPath = newPathWithDotDot.Substring(0, newPathWithDotDot.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
+			string newPath = lPath.Substring(0, lPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			
 			if (newPath.Length > 3) {
 				newPath = newPath.Substring(0, newPath.Length - 1);
@@ -850,7 +847,7 @@ namespace FlashComander
 		//recursive folder and file deletion
 		void removeFile(string filePath, string fileName)
 		{
-			ArrayList fileList = new ArrayList();
+			ArrayList fileList;
 	        string currentFilePath;
 	        
 			if (filePath == "")
@@ -1114,14 +1111,7 @@ namespace FlashComander
 			
 			int resetOpModeIfOk = CopyMode.DEFAULT;
 			
-			int separatorPos = flashPath.LastIndexOf('/');
-			
-			if (separatorPos > 0) {
-				string currentDirectoryName = flashPath.Substring(separatorPos + 1);
-			}
-				
-			ArrayList list = new ArrayList();
-			list = rFlash.LsPath(flashPath);
+			ArrayList list = rFlash.LsPath(flashPath);
 			
 			if (Directory.Exists(localPath)) {
 				if (currentFileMode == CopyMode.DEFAULT) {
@@ -1365,12 +1355,8 @@ namespace FlashComander
 				return mode;
 			}
 			
-			string dirPath;
-			int separatorPos = localPath.LastIndexOf("\\");
-			dirPath = localPath.Substring(separatorPos + 1);
-	
-			String name = dirPath;
-			string newFlashPath = name;
+			string dirPath = localPath.Substring(localPath.LastIndexOf("\\") + 1);
+			string newFlashPath = dirPath;
 			
 			if (flashPath != "") {
 				newFlashPath = flashPath + "/" + dirPath;
@@ -1382,8 +1368,7 @@ namespace FlashComander
 					string currentName;
 					bool exists = rFlash.Exists(newFlashPath);
 					if(exists && currentFileMode == CopyMode.DEFAULT) {
-						string dirName = localPath.Substring(localPath.LastIndexOf("\\") + 1);
-						CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirName, "Merge", "do for all elements of the current");
+						CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirPath, "Merge", "do for all elements of the current");
 						cdf.Visible = false;
 						cdf.ShowDialog();
 						
@@ -1810,7 +1795,7 @@ namespace FlashComander
 		{
 			AutoCompleteStringCollection autocomplete = new AutoCompleteStringCollection();
 		
-			ArrayList list = new ArrayList();
+			ArrayList list;
 			int lastIndex = flashPathBox.Text.LastIndexOf("/");
 			if (lastIndex == -1) {
 				list = rFlash.LsPath("/");
