@@ -505,8 +505,8 @@ namespace FlashComander
 		/// </summary>
 		private int read(int flashFileIndex, int mode)
 		{
-			int currentFileMode = mode%10;
-			int recursiveOpMode = mode - currentFileMode;
+			int folderMode = mode%10;
+			int fileMode = mode - folderMode;
 			
 			string currentFileName = flashFilesList.Items[flashFileIndex].SubItems[1].Text;
 			// Names from the card that are empty, "." or "..", or that contain invalid file-name
@@ -523,8 +523,8 @@ namespace FlashComander
 			else {
 				// Only the file part of the mode is passed to the file copy. The folder digit is
 				// added back afterwards so that it survives.
-				recursiveOpMode = flashToLocalFileCpy(currentFilePath, currentFileLocalPath, recursiveOpMode);
-				return currentFileMode + recursiveOpMode;
+				fileMode = flashToLocalFileCpy(currentFilePath, currentFileLocalPath, fileMode);
+				return folderMode + fileMode;
 			}
 		}
 
@@ -663,8 +663,8 @@ namespace FlashComander
 		string lastWrittenFile;
 		private int write(int localFileIndex, int mode)
 		{
-			int currentFileMode = mode%10;
-			int recursiveOpMode = mode - currentFileMode;
+			int folderMode = mode%10;
+			int fileMode = mode - folderMode;
 			
 			string currentFileName = localFilesList.Items[localFileIndex].SubItems[1].Text;
 			string currentFilePath = GetFlashFilePath(currentFileName);
@@ -677,11 +677,11 @@ namespace FlashComander
 			}
 			
 			else {
-				recursiveOpMode = localToFlashFileCpy(currentFileLocalPath, currentFilePath, recursiveOpMode);
+				fileMode = localToFlashFileCpy(currentFileLocalPath, currentFilePath, fileMode);
 				
 			}
 			
-			return recursiveOpMode + currentFileMode;
+			return fileMode + folderMode;
 		}
 		
 		//invokes the remove form
@@ -894,17 +894,17 @@ namespace FlashComander
 			string newFolderName = ChnameForm.GetString("Enter a name for the new folder", "New Folder");
 			
 			if (newFolderName != "") {
-				string fPath_s;
+				string newFolderPath;
 				
 				if (fPath == "") {
-					fPath_s = newFolderName;
+					newFolderPath = newFolderName;
 				}
 				else {
-					fPath_s = fPath + "/" + newFolderName;
+					newFolderPath = fPath + "/" + newFolderName;
 				}
 				
 				try {
-					int status = rFlash.CreateDir(fPath_s);
+					int status = rFlash.CreateDir(newFolderPath);
 					// A status of -1 from CreateDir means a directory with that name already
 					// exists here.
 					if (status == -1) {
@@ -1106,15 +1106,15 @@ namespace FlashComander
 				return CopyMode.CANCEL;
 			}
 			
-			int currentFileMode = mode%10;
-			int recursiveOpMode = mode - currentFileMode;
+			int folderMode = mode%10;
+			int fileMode = mode - folderMode;
 			
 			int resetOpModeIfOk = CopyMode.DEFAULT;
 			
 			ArrayList list = rFlash.LsPath(flashPath);
 			
 			if (Directory.Exists(localPath)) {
-				if (currentFileMode == CopyMode.DEFAULT) {
+				if (folderMode == CopyMode.DEFAULT) {
 					string dirName = flashPath.Substring(flashPath.LastIndexOf("/") + 1);
 					CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirName, "Merge", "do for all elements of the current");
 					cdf.Visible = false;
@@ -1123,24 +1123,24 @@ namespace FlashComander
 					if (cdf.DialogResult == DialogResult.OK) {
 						resetOpModeIfOk = CopyMode.MERGE;
 						if (cdf.ForAll) {
-							currentFileMode = CopyMode.MERGE;
+							folderMode = CopyMode.MERGE;
 						}
 					}
 					if (cdf.DialogResult == DialogResult.Ignore) {
 						resetOpModeIfOk = CopyMode.SKIP_DIR;
 						if (cdf.ForAll) {
-							currentFileMode = CopyMode.SKIP_DIR;
+							folderMode = CopyMode.SKIP_DIR;
 						}
 						// A skipped folder returns before any of its contents are listed or
 						// copied.
-						return currentFileMode + recursiveOpMode;
+						return folderMode + fileMode;
 					}
 					else if (cdf.DialogResult == DialogResult.Cancel) {
 						return CopyMode.CANCEL;
 					}
 				}
 					
-				if (currentFileMode == CopyMode.MERGE || resetOpModeIfOk == CopyMode.MERGE) 
+				if (folderMode == CopyMode.MERGE || resetOpModeIfOk == CopyMode.MERGE) 
 				{
 					for (int i = 0; i < list.Count; i++)
 					{
@@ -1159,16 +1159,16 @@ namespace FlashComander
 							// Subfolders are given the current folder choice and the file choice
 							// accumulated so far. The mode they return holds for the entries after
 							// them, and -1 ends the copy.
-							mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, currentFileMode + recursiveOpMode);
+							mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, folderMode + fileMode);
 							if (mode == CopyMode.CANCEL || pForm.Stop) {
 								return CopyMode.CANCEL;
 							}
-							currentFileMode = mode%10;
-							recursiveOpMode = mode - currentFileMode;
+							folderMode = mode%10;
+							fileMode = mode - folderMode;
 						}
 						else {
-							recursiveOpMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, recursiveOpMode);
-							if (recursiveOpMode == CopyMode.CANCEL || pForm.Stop) {
+							fileMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, fileMode);
+							if (fileMode == CopyMode.CANCEL || pForm.Stop) {
 								return CopyMode.CANCEL;
 							}
 						}
@@ -1178,8 +1178,8 @@ namespace FlashComander
 			else {
 				// A missing target folder is created and filled without a merge prompt.
 				Directory.CreateDirectory(localPath);
-				currentFileMode = mode%10;
-				recursiveOpMode = mode - currentFileMode;
+				folderMode = mode%10;
+				fileMode = mode - folderMode;
 				for (int i = 0; i < list.Count; i++)
 				{
 					string fileString = list[i].ToString();
@@ -1195,22 +1195,22 @@ namespace FlashComander
 						if (mode == CopyMode.CANCEL || pForm.Stop) {
 									return CopyMode.CANCEL;
 						}
-						mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, currentFileMode + recursiveOpMode);
+						mode = flashToLocalDirCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, folderMode + fileMode);
 						if (mode == CopyMode.CANCEL || pForm.Stop) {
 							return CopyMode.CANCEL;
 						}
-						currentFileMode = mode%10;
-						recursiveOpMode = mode - currentFileMode;
+						folderMode = mode%10;
+						fileMode = mode - folderMode;
 					}
 					else {
-						recursiveOpMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, recursiveOpMode);
-						if (recursiveOpMode == CopyMode.CANCEL || pForm.Stop) {
+						fileMode = flashToLocalFileCpy(flashPath + "/" + fileName, localPath + "\\" + fileName, fileMode);
+						if (fileMode == CopyMode.CANCEL || pForm.Stop) {
 							return CopyMode.CANCEL;
 						}
 					}
 				}
 			}
-			return currentFileMode + recursiveOpMode;
+			return folderMode + fileMode;
 		}
 		
 		//setter for copying form
@@ -1344,8 +1344,8 @@ namespace FlashComander
 		
 		//Copy a directory from local HDD to flash
 		private int localToFlashDirCpy(string localPath, string flashPath, int mode) {
-			int currentFileMode = mode%10;
-			int recursiveOpMode = mode - currentFileMode;
+			int folderMode = mode%10;
+			int fileMode = mode - folderMode;
 			
 			int originalMode = mode;
 			
@@ -1367,18 +1367,18 @@ namespace FlashComander
 					string [] directories = System.IO.Directory.GetDirectories(localPath);
 					string currentName;
 					bool exists = rFlash.Exists(newFlashPath);
-					if(exists && currentFileMode == CopyMode.DEFAULT) {
+					if(exists && folderMode == CopyMode.DEFAULT) {
 						CopyDialogForm cdf = new CopyDialogForm("In this location already exists a directory: " + dirPath, "Merge", "do for all elements of the current");
 						cdf.Visible = false;
 						cdf.ShowDialog();
 						
 						if (cdf.DialogResult == DialogResult.OK) {
 							originalMode = CopyMode.MERGE;
-							if (cdf.ForAll) mode = recursiveOpMode + CopyMode.MERGE;
+							if (cdf.ForAll) mode = fileMode + CopyMode.MERGE;
 							//Skip or break
 						}
 						else if (cdf.DialogResult == DialogResult.Ignore) {
-							if (cdf.ForAll) mode = recursiveOpMode + CopyMode.SKIP_DIR;
+							if (cdf.ForAll) mode = fileMode + CopyMode.SKIP_DIR;
 							return mode;
 						}
 						else if (cdf.DialogResult == DialogResult.Cancel) {
@@ -1386,13 +1386,13 @@ namespace FlashComander
 						}
 					}
 					// A folder that exists is passed by when folders are skipped for all.
-					else if (exists && currentFileMode == CopyMode.SKIP_DIR) {
+					else if (exists && folderMode == CopyMode.SKIP_DIR) {
 						return mode;
 					}
 					
 					// A new folder is created unless the user chose to merge into one that already
 					// exists.
-					if (currentFileMode != CopyMode.MERGE && originalMode != CopyMode.MERGE || !exists) {
+					if (folderMode != CopyMode.MERGE && originalMode != CopyMode.MERGE || !exists) {
 						rFlash.CreateDir(newFlashPath);
 					}
 					
@@ -1406,8 +1406,8 @@ namespace FlashComander
 						mode = localToFlashDirCpy(localPath + "\\" + currentName, newFlashPath, mode);
 					}
 					
-					currentFileMode = mode%10;
-					recursiveOpMode = mode - currentFileMode;
+					folderMode = mode%10;
+					fileMode = mode - folderMode;
 					
 					if (mode == CopyMode.CANCEL) {
 						return mode;
@@ -1415,9 +1415,9 @@ namespace FlashComander
 					
 					for(int i = 0; i < files.Length; i++) {
 						currentName = Path.GetFileName(files[i]);
-						recursiveOpMode = localToFlashFileCpy(localPath + "\\" + currentName, newFlashPath + "/" + currentName, recursiveOpMode);
+						fileMode = localToFlashFileCpy(localPath + "\\" + currentName, newFlashPath + "/" + currentName, fileMode);
 						
-						if (recursiveOpMode == CopyMode.CANCEL || pForm.Stop) {
+						if (fileMode == CopyMode.CANCEL || pForm.Stop) {
 							return CopyMode.CANCEL;
 						}
 					}
@@ -1441,7 +1441,7 @@ namespace FlashComander
 				return mode;
 			}
 
-			return currentFileMode + recursiveOpMode;
+			return folderMode + fileMode;
 		}
 		
 		//invokes remove form (doRead == false)
@@ -1502,8 +1502,8 @@ namespace FlashComander
 			panelLock = true;
 			rForm.Show();
 			
-			Thread readFThread = new Thread(this.removeFlashFiles);
-			readFThread.Start();
+			Thread rThread = new Thread(this.removeFlashFiles);
+			rThread.Start();
 		}
 		
 		//invokes rename form
@@ -1544,8 +1544,8 @@ namespace FlashComander
 				pForm.Show();
 				
 				ResetCopyForm();
-				Thread writeFThread = new Thread(this.ReadAll);
-				writeFThread.Start();
+				Thread readFThread = new Thread(this.ReadAll);
+				readFThread.Start();
 			}
 		}
 		
