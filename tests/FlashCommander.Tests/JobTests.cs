@@ -287,9 +287,7 @@ namespace FlashCommander.Tests
 				File.WriteAllText(s["tree/sub/c.txt"], "changed");
 				w.Answer("Merge", Window.ForAll);
 				w.Answer("Overwrite", Window.ForAll);
-				w.Call("FocusLocal");
-				w.Call("ResetCopyForm");
-				w.Call("WriteAll");
+				w.WriteAll();
 				w.Saved();
 				Assert.Equal(new[] { "FCommander", "FCommander" }, w.Dialogs.Skip(1));
 				ReadFlash3 card = Cards.Read();
@@ -307,18 +305,14 @@ namespace FlashCommander.Tests
 				w.Answer("Merge");
 				w.Answer("Skip", Window.ForAll);
 				w.Answer("Skip");
-				w.Call("FocusLocal");
-				w.Call("ResetCopyForm");
-				w.Call("WriteAll");
+				w.WriteAll();
 				w.Saved();
 				Assert.Empty(added.Where(Cards.Read().Exists));
 				w.Answer("Merge");
 				w.Answer("Merge");
 				w.Answer("Overwrite", Window.ForAll);
 				w.Answer("Skip", Window.ForAll);
-				w.Call("FocusLocal");
-				w.Call("ResetCopyForm");
-				w.Call("WriteAll");
+				w.WriteAll();
 				w.Saved();
 				Assert.Single(added.Where(Cards.Read().Exists));
 				Assert.Equal(9, w.Dialogs.Skip(1).Count(d => d == "FCommander"));
@@ -337,9 +331,7 @@ namespace FlashCommander.Tests
 				w.Select(w.Local, LongName, "big.txt");
 				w.Answer("OK");
 				w.Answer("OK");
-				w.Call("FocusLocal");
-				w.Call("ResetCopyForm");
-				w.Call("WriteAll");
+				w.WriteAll();
 				Assert.Equal(new[] { "Exception - file name too long", "Handle Exception" }, w.Dialogs.Skip(1).OrderBy(d => d));
 				
 				w.Select(w.Local, "a.txt");
@@ -368,10 +360,8 @@ namespace FlashCommander.Tests
 			using (Window w = new Window()) {
 				w.LoadCard();
 				w.Call("DisplayFolder", s.Path);
-				w.Call("FocusLocal");
 				w.Select(w.Local, "a.txt", "tree");
-				w.Call("ResetCopyForm");
-				w.Call("WriteAll");
+				w.WriteAll();
 				w.Saved();
 				
 				w.Call("DisplayFolder", back.Path);

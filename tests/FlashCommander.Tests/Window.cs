@@ -164,6 +164,15 @@ namespace FlashCommander.Tests
 			drives.SelectedIndex = 0;
 		}
 		
+		//a copy to the card as WriteThreadStart starts it, on this thread: the copy button's pane
+		//is the local one, so it is made active first
+		public void WriteAll()
+		{
+			Call("FocusLocal");
+			Call("ResetCopyForm");
+			Call("WriteAll");
+		}
+		
 		//the card listed, then loaded as load() loads it
 		public void LoadCard()
 		{
